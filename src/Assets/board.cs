@@ -29,7 +29,7 @@ public class board : MonoBehaviour {
 		for (int i = 0; i < 9; i++)
 		{
 			thetext[i] = theboard[i] + string.Empty;
-			thetext[i] = thetext[i] == "0" ? thetext[i] = string.Empty : thetext[i] == "1" ? "X" : "O";
+			thetext[i] = thetext[i] == "0" ? thetext[i] = string.Empty : thetext[i] == "1" ? "O" : "X";
 		}			
 		for (int i = 0; i < 9; i++)
 			BUT[i].GetComponentInChildren<Text>().text = thetext[i];

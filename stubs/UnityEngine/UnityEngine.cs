@@ -5,10 +5,7 @@ using System.Collections.Generic;
 using System.Reflection;
 
 namespace UnityEngine {
-    public class Object {
-    }
-
-    public class GameObject : Object {
+    public class GameObject {
         readonly List<Component> components = new List<Component>();
 
         public T AddComponent<T>() where T : Component, new() {
@@ -28,12 +25,8 @@ namespace UnityEngine {
         }
     }
 
-    public class Component : Object {
+    public class Component {
         public GameObject gameObject;
-
-        public T GetComponent<T>() where T : Component {
-            return gameObject.GetComponent<T>();
-        }
 
         public T GetComponentInChildren<T>() where T : Component {
             return gameObject.GetComponent<T>();

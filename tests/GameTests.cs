@@ -128,5 +128,6 @@ public class GameTests {
         int[] drawn = { -1, 1, -1, 1, 0, -1, 0, -1, 1 };
         Assert.Equal(0, new AI().Checkwin(drawn, 1) + new AI().Checkwin(drawn, -1));
         Assert.Equal(1, new AI().Checkwin(new[] { -1, 1, -1, 1, -1, 0, 1, -1, 0 }, -1));
+        Assert.Equal(1, new AI().Checkwin(new[] { -1, 0, 0, 1, 1, -1, 0, -1, 1 }, 1));
     }
 }

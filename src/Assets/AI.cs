@@ -61,7 +61,7 @@ public class AI : MonoBehaviour {
                 board[i] = player;
                 int thisScore = Checkwin(board, -1 * player);
                 board[i] = 0;
-                draw = thisScore;
+                if (thisScore > draw) draw = thisScore;
             }
         }
         return draw;

@@ -1,5 +1,4 @@
 using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -29,7 +28,7 @@ public class board : MonoBehaviour {
 		for (int i = 0; i < 9; i++)
 		{
 			thetext[i] = theboard[i] + string.Empty;
-			thetext[i] = thetext[i] == "0" ? thetext[i] = string.Empty : thetext[i] == "1" ? "O" : "X";
+			thetext[i] = thetext[i] == "0" ? string.Empty : thetext[i] == "1" ? "O" : "X";
 		}			
 		for (int i = 0; i < 9; i++)
 			BUT[i].GetComponentInChildren<Text>().text = thetext[i];
@@ -39,7 +38,7 @@ public class board : MonoBehaviour {
         movecounter = 0;
 		for (int i = 0; i < 9; i++)
             theboard[i] = 0;
-        Player1toMove =  rdd == 1 ? Player1toMove = -1 : Player1toMove = 1;
+        Player1toMove = rdd == 1 ? -1 : 1;
         rdd = Player1toMove;
         if (Player1toMove == -1)
         {
@@ -81,7 +80,7 @@ public class board : MonoBehaviour {
 	}
 	public int Evaluate(int cell)
 	{
-		scorer = Player1toMove == 1 ? (scorer = -1) : (scorer = 1);
+		scorer = Player1toMove == 1 ? -1 : 1;
 		switch (cell)
 		{
 			case 0: score[0] += scorer; score[3] += scorer; score[6] += scorer; break;
@@ -129,7 +128,7 @@ public class board : MonoBehaviour {
                 theboard[Celln] = 1;
             }
             
-            Player1toMove = Player1toMove == 1 ? Player1toMove = -1 : Player1toMove = 1;
+            Player1toMove = Player1toMove == 1 ? -1 : 1;
             movecounter++;
             int w = Evaluate(Celln);
 			if (w == 1) {
@@ -162,7 +161,7 @@ public class board : MonoBehaviour {
         while (h<1.1) {
             var buttonColour = BUT[X].GetComponentInChildren<Text>();
             buttonColour.color = buttonColour.color + new Color(0, 0, 0, 2f * Time.deltaTime);
-            h += 1f * Time.deltaTime;
+            h += Time.deltaTime;
             yield return new WaitForSeconds(0.01f);
         }
         

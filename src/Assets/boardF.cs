@@ -26,7 +26,7 @@ public class boardF : MonoBehaviour {
         for (int i = 0; i < 9; i++)
         {
             thetext[i] = theboard[i] + string.Empty;
-            thetext[i] = thetext[i] == "0" ? thetext[i] = string.Empty : thetext[i] == "1" ? "O" : "X";
+            thetext[i] = thetext[i] == "0" ? string.Empty : thetext[i] == "1" ? "O" : "X";
         }
         for (int i = 0; i < 9; i++)
             BUT[i].GetComponentInChildren<Text>().text = thetext[i];
@@ -37,7 +37,7 @@ public class boardF : MonoBehaviour {
         movecounter = 0;
         for (int i = 0; i < 9; i++)
             theboard[i] = 0;
-        Player1toMove = rdd == 1 ? Player1toMove = -1 : Player1toMove = 1;
+        Player1toMove = rdd == 1 ? -1 : 1;
         rdd = Player1toMove;
         announce.text = Player1toMove == 1 ? "X" : "O";
         for (int i = 0; i < 8; i++) winline[i].GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
@@ -76,7 +76,7 @@ public class boardF : MonoBehaviour {
     }
     public int Evaluate(int cell)
     {
-        scorer = Player1toMove == 1 ? (scorer = -1) : (scorer = 1);
+        scorer = Player1toMove == 1 ? -1 : 1;
         switch (cell)
         {
             case 0: score[0] += scorer; score[3] += scorer; score[6] += scorer; break;
@@ -127,7 +127,7 @@ public class boardF : MonoBehaviour {
                 theboard[Celln] = 1;
             }
 
-            Player1toMove = Player1toMove == 1 ? Player1toMove = -1 : Player1toMove = 1;
+            Player1toMove = Player1toMove == 1 ? -1 : 1;
             announce.text = Player1toMove == 1 ? "X" : "O";
             movecounter++;
             int w = Evaluate(Celln);

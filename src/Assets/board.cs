@@ -13,7 +13,7 @@ public class board : MonoBehaviour {
 
 	public bool gameEnd = false;
 	public Text announce;
-    private AI R = new AI();
+    private AI ai = new AI();
 
     public Text Xwin, Owin;
     public int xwins, owins;
@@ -144,7 +144,7 @@ public class board : MonoBehaviour {
                 Owin.text = "O:" + owins;
 
             }
-            else if (movecounter > 6 && R.Checkwin(theboard, -1*Player1toMove) == 0 && R.Checkwin(theboard, Player1toMove) == 0) {
+            else if (movecounter > 6 && ai.Checkwin(theboard, -1*Player1toMove) == 0 && ai.Checkwin(theboard, Player1toMove) == 0) {
                 gameEnd = true;
                 announce.text = movecounter == 7 ? "It's a nice draw!" : "It's a draw!";
             }
@@ -152,7 +152,7 @@ public class board : MonoBehaviour {
 
         if (Player1toMove == -1 && gameEnd == false)
         {
-            State(R.computerMove(theboard));
+            State(ai.computerMove(theboard));
         }
     }
     IEnumerator MyMethod(int X)

@@ -11,7 +11,7 @@ public class boardF : MonoBehaviour {
 
     public bool gameEnd = false;
     public Text announce;
-    private AI D = new AI();
+    private AI ai = new AI();
 
     public Text Xwin, Owin;
     public int xwins, owins;
@@ -146,7 +146,7 @@ public class boardF : MonoBehaviour {
                 Owin.text = "O:" + owins;
 
             }
-            else if (movecounter > 6 && D.Checkwin(theboard, -1 * Player1toMove) == 0 && D.Checkwin(theboard, Player1toMove) == 0)
+            else if (movecounter > 6 && ai.Checkwin(theboard, -1 * Player1toMove) == 0 && ai.Checkwin(theboard, Player1toMove) == 0)
             {
                 gameEnd = true;
                 announce.text = movecounter == 7 ? "It's a nice draw!" : "It's a draw!";

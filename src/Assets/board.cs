@@ -18,7 +18,7 @@ public class board : MonoBehaviour {
     public Text Xwin, Owin;
     public int xwins, owins;
     int movecounter;
-    private int rdd = -1;
+    private int lastOpener = -1;
 
     public GameObject[] winline;
     public int[] theboard = new int[9];
@@ -38,8 +38,8 @@ public class board : MonoBehaviour {
         movecounter = 0;
 		for (int i = 0; i < 9; i++)
             theboard[i] = 0;
-        Player1toMove = rdd == 1 ? -1 : 1;
-        rdd = Player1toMove;
+        Player1toMove = lastOpener == 1 ? -1 : 1;
+        lastOpener = Player1toMove;
         if (Player1toMove == -1)
         {
             State(Random.Range(0, 9));

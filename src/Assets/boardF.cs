@@ -16,7 +16,7 @@ public class boardF : MonoBehaviour {
     public Text Xwin, Owin;
     public int xwins, owins;
     int movecounter;
-    private int rdd = -1;
+    private int lastOpener = -1;
 
     public GameObject[] winline;
     public int[] theboard = new int[9];
@@ -37,8 +37,8 @@ public class boardF : MonoBehaviour {
         movecounter = 0;
         for (int i = 0; i < 9; i++)
             theboard[i] = 0;
-        Player1toMove = rdd == 1 ? -1 : 1;
-        rdd = Player1toMove;
+        Player1toMove = lastOpener == 1 ? -1 : 1;
+        lastOpener = Player1toMove;
         announce.text = Player1toMove == 1 ? "X" : "O";
         for (int i = 0; i < 8; i++) winline[i].GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
     }

@@ -124,7 +124,7 @@ public class board : MonoBehaviour {
             if (Player1toMove == -1) {
                 BUT[Celln].GetComponentInChildren<Text>().text = "O";
 				BUT[Celln].GetComponentInChildren<Text>().color = new Color(1f, 0.6f, 0f, 0);
-                StartCoroutine(MyMethod(Celln));
+                StartCoroutine(FadeIn(Celln));
                 theboard[Celln] = 1;
             }
             
@@ -155,13 +155,13 @@ public class board : MonoBehaviour {
             State(ai.computerMove(theboard));
         }
     }
-    IEnumerator MyMethod(int X)
+    IEnumerator FadeIn(int cell)
     {
-        float h = 0;
-        while (h<1.1) {
-            var buttonColour = BUT[X].GetComponentInChildren<Text>();
-            buttonColour.color = buttonColour.color + new Color(0, 0, 0, 2f * Time.deltaTime);
-            h += Time.deltaTime;
+        float elapsed = 0;
+        while (elapsed<1.1) {
+            var cellText = BUT[cell].GetComponentInChildren<Text>();
+            cellText.color = cellText.color + new Color(0, 0, 0, 2f * Time.deltaTime);
+            elapsed += Time.deltaTime;
             yield return new WaitForSeconds(0.01f);
         }
         

@@ -33,15 +33,15 @@ public class AI : MonoBehaviour {
         return score;
     }
 
-    public int computerMove(int[] boards) {
+    public int computerMove(int[] board) {
         int move = -1;
         int score = -2;
 
         for (int i = 0; i < 9; i++) {
-            if (boards[i] == 0) {
-                boards[i] = 1;
-                int thisScore = -minimax(boards, -1);
-                boards[i] = 0;
+            if (board[i] == 0) {
+                board[i] = 1;
+                int thisScore = -minimax(board, -1);
+                board[i] = 0;
                 if (thisScore > score) {
                     score = thisScore;
                     move = i;
